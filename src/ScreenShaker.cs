@@ -1,0 +1,60 @@
+using UnityEngine;
+
+public class ScreenShaker : MonoBehaviour
+{
+	[SerializeField]
+	private GameObject _shakeCamera = null;
+
+	[SerializeField]
+	private GameObject _back = null;
+
+	[SerializeField]
+	private bool _needToPlaySE = false;
+
+	/// <summary>
+	/// The main camera is pushed behind the shake camera until Stop restores a depth of 0.
+	/// </summary>
+	void Start()
+	{
+		Camera.main.depth = -100f;
+		_shakeCamera.SetActive(true);
+		var tweenPosition = _back.AddComponent<TweenPosition>();
+		var tweenPosition2 = _shakeCamera.AddComponent<TweenPosition>();
+		tweenPosition.from = new Vector3(-1f, 0f, 0f);
+		tweenPosition.to = new Vector3(1f, 0f, 0f);
+		tweenPosition2.from = new Vector3(-0.5f, 0f, -5f);
+		tweenPosition2.to = new Vector3(0.5f, 0f, -5f);
+		// A 0.01 s ping-pong gives a per-frame jitter of ±1 on the background and ±0.5 on the
+		// camera.
+		tweenPosition.duration = 0.01f;
+		tweenPosition2.duration = 0.01f;
+		tweenPosition.style = UITweener.Style.PingPong;
+		tweenPosition2.style = UITweener.Style.PingPong;
+		tweenPosition.ignoreTimeScale = false;
+		tweenPosition2.ignoreTimeScale = false;
+		if (_needToPlaySE)
+		{
+			SingletonMonoBehaviour<GameManager>.Instance.OnGameEnd += GameEnd;
+			SingletonMonoBehaviour<SEManager>.Instance.PlayLoop("SE_Quake");
+		}
+	}
+	
+	private void GameEnd(bool isClear)
+	{
+		Stop();
+	}
+	
+	public void Stop()
+	{
+		// Stop leaves the camera's tween in place, but deactivating the camera halts it.
+		_shakeCamera.GetComponent<Camera>().depth = -100f;
+		Camera.main.depth = 0f;
+		_shakeCamera.SetActive(false);
+		_back.transform.localPosition = Vector3.zero;
+		Destroy(_back.GetComponent<TweenPosition>());
+		if (_needToPlaySE)
+		{
+			SingletonMonoBehaviour<SEManager>.Instance.StopSE("SE_Quake");
+		}
+	}
+}
