@@ -157,8 +157,7 @@ public class CupShuffler : MonoBehaviour {
 		for(int i = 0; i < _goalPointList.Count; i++)
 		{
 			Vector3 pos = _cupList[i].transform.position;
-			// The drop is measured against the first cup only; every cup then snaps to its own
-			// start minus _downHeight.
+			// The drop is measured against the first cup only.
 			pos.y -= 5.0f * Time.deltaTime;
 			_cupList[i].transform.position = pos;
 		}
@@ -168,9 +167,10 @@ public class CupShuffler : MonoBehaviour {
 			return;
 		}
 
+		// Every cup stays where the last shuffle left it, lowered by _downHeight.
 		for(int i = 0; i < _goalPointList.Count; i++)
 		{
-			Vector3 pos = _startPointList[i];
+			Vector3 pos = _goalPointList[i];
 			pos.y -= _downHeight;
 			_cupList[i].transform.position = pos;
 		}

@@ -85,12 +85,13 @@ public class PowerBall : MonoBehaviour
 
 	void OnTriggerEnter2D(Collider2D other)
 	{
-		// This is overwritten by any trigger contact, including objects with no wig.
-		_wig = other.GetComponentInParent<Wig>();
-		if (_wig == null)
+		// Only a contact with a wig is kept; any other contact leaves the held wig as it is.
+		var wig = other.GetComponentInParent<Wig>();
+		if (wig == null)
 		{
 			return;
 		}
+		_wig = wig;
 		_wig.NeedToNotice = false;
 		foreach(Transform item in transform)
 		{

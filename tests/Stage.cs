@@ -1,0 +1,150 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Builds a stage's objects as its scene would (inactive while fields are set) and plays the host's part.</summary>
+static class Stage
+{
+	/// <summary>A new scene: main camera, GameManager (playing from the first frame), SEManager with a long blank clip for every name, FallThroughCatcher.</summary>
+	public static GameManager Open(float timeLimit = 1000f)
+	{
+		Host.Clear();
+		Probe.All.Clear();
+		foreach (var name in typeof(AudioName).GetFields().Select(field => (string)field.GetValue(null)))
+		{
+			Host.Register(name, AudioClip.Create(name, 44100 * 60, 1, 44100, false));
+		}
+		var camera = Make("Main Camera");
+		camera.tag = TagName.MAIN_CAMERA;
+		camera.Add<Camera>();
+		Make("SEManager").Add<SEManager>().gameObject.On();
+		Make("FallThrough").Add<FallThroughCatcher>().gameObject.On();
+		var manager = Make("GameManager").Add<GameManager>("_timeLimit", timeLimit);
+		camera.On();
+		manager.gameObject.On();
+		Host.Step(0.02f);
+		return manager;
+	}
+
+	/// <summary>A root object is made inactive; a child is placed at (x, y) in its parent.</summary>
+	public static GameObject Make(string name, GameObject parent = null, float x = 0f, float y = 0f)
+	{
+		var gameObject = new GameObject(name);
+		if (parent == null)
+		{
+			gameObject.SetActive(false);
+		}
+		else
+		{
+			gameObject.transform.SetParent(parent.transform);
+		}
+		gameObject.transform.localPosition = new Vector3(x, y);
+		return gameObject;
+	}
+
+	/// <summary>Adds a component and sets its fields from name, value pairs.</summary>
+	public static T Add<T>(this GameObject gameObject, params object[] fields) where T : Component
+	{
+		var component = gameObject.AddComponent<T>();
+		for (var i = 0; i < fields.Length; i += 2)
+		{
+			Host.Set(component, (string)fields[i], fields[i + 1]);
+		}
+		return component;
+	}
+
+	public static GameObject On(this GameObject gameObject)
+	{
+		gameObject.SetActive(true);
+		return gameObject;
+	}
+
+	/// <summary>A wig whose fragments lie along x, centred on it, each hinged to the one before.</summary>
+	public static Wig MakeWig(GameObject parent = null, int count = 2, float x = 0f, float y = 0f)
+	{
+		var wig = Make("Wig", parent, x, y).Add<Wig>();
+		Rigidbody2D previous = null;
+		for (var i = 0; i < count; i++)
+		{
+			var fragment = Make("Fragment", wig.gameObject, 0.5f * i - 0.25f * (count - 1));
+			fragment.Add<Collider2D>();
+			fragment.Add<HingeJoint2D>("connectedBody", previous);
+			previous = fragment.Add<Rigidbody2D>();
+		}
+		return wig;
+	}
+
+	public static Rigidbody2D[] Bodies(Component owner)
+	{
+		return owner.GetComponentsInChildren<Rigidbody2D>();
+	}
+
+	/// <summary>A player catcher with a still body and a belt.</summary>
+	public static Player MakePlayer(bool isMirror = false)
+	{
+		var player = Make("Player", null, 0f, -4f);
+		player.tag = TagName.PLAYER;
+		player.Add<Rigidbody2D>("isKinematic", true);
+		player.Add<SurfaceEffector2D>();
+		player.Add<Collider2D>();
+		return player.Add<Player>("_isMirror", isMirror);
+	}
+
+	/// <summary>A shaker, left inactive, with its shake camera and background.</summary>
+	public static ScreenShaker MakeShaker(bool needToPlaySE)
+	{
+		var shakeCamera = Make("ShakeCamera");
+		shakeCamera.Add<Camera>("depth", -100f);
+		return Make("Shaker").Add<ScreenShaker>("_shakeCamera", shakeCamera, "_back", Make("Back").On(), "_needToPlaySE", needToPlaySE);
+	}
+
+	public static void Run(float seconds, float deltaTime = 0.02f)
+	{
+		for (var i = 0; i < System.Math.Round(seconds / deltaTime); i++)
+		{
+			Host.Step(deltaTime);
+		}
+	}
+
+	/// <summary>A contact as the physics would send it to the object of target.</summary>
+	public static void Touch(Object target, Object other)
+	{
+		Of(target).SendMessage("OnTriggerEnter2D", Of(other).GetComponent<Collider2D>());
+	}
+
+	public static GameObject Of(Object obj)
+	{
+		return obj as GameObject ?? ((Component)obj).gameObject;
+	}
+
+	/// <summary>Presses, or drags when not pressing, at a screen point, as NGUI sends them to its fall-through object.</summary>
+	public static void Pointer(float x, float y, bool press = false)
+	{
+		Host.SetPointer(new Vector3(x, y));
+		UICamera.fallThrough.SendMessage(press ? "OnPress" : "OnDrag", press ? (object)true : Vector2.zero);
+	}
+
+	public static AudioSource[] Sources(string name)
+	{
+		return SingletonMonoBehaviour<SEManager>.Instance.GetComponents<AudioSource>().Where(source => source.isPlaying && source.clip.name == name).ToArray();
+	}
+
+	public static int Playing(string name)
+	{
+		return Sources(name).Length;
+	}
+}
+
+/// <summary>Put on a prefab or template: records each copy that wakes.</summary>
+class Probe : MonoBehaviour
+{
+	public static readonly List<GameObject> All = new List<GameObject>();
+
+	void Awake()
+	{
+		All.Add(gameObject);
+	}
+}
