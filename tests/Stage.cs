@@ -94,11 +94,11 @@ static class Stage
 	}
 
 	/// <summary>A shaker, left inactive, with its shake camera and background.</summary>
-	public static ScreenShaker MakeShaker(bool needToPlaySE)
+	public static ScreenShaker MakeShaker(bool needToPlaySE, GameObject back = null)
 	{
 		var shakeCamera = Make("ShakeCamera");
 		shakeCamera.Add<Camera>("depth", -100f);
-		return Make("Shaker").Add<ScreenShaker>("_shakeCamera", shakeCamera, "_back", Make("Back").On(), "_needToPlaySE", needToPlaySE);
+		return Make("Shaker").Add<ScreenShaker>("_shakeCamera", shakeCamera, "_back", back ?? Make("Back").On(), "_needToPlaySE", needToPlaySE);
 	}
 
 	public static void Run(float seconds, float deltaTime = 0.02f)

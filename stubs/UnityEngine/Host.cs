@@ -25,9 +25,10 @@ namespace UnityEngine
 
 		internal static Vector3 _pointer;
 
-		/// <summary>One frame: Start where due, Update, coroutines, bodies and sources, then the destroys that are due.</summary>
+		/// <summary>One frame: the destroys asked for between frames, Start where due, Update, coroutines, bodies and sources, then the destroys that are due.</summary>
 		public static void Step(float deltaTime)
 		{
+			DestroyDue();
 			Time.deltaTime = deltaTime;
 			_time += deltaTime;
 			_frameCount++;
@@ -61,6 +62,11 @@ namespace UnityEngine
 			{
 				component.Step(deltaTime);
 			}
+			DestroyDue();
+		}
+
+		private static void DestroyDue()
+		{
 			foreach (var pending in _pendingDestroys.Where(item => item.Value <= _time + 1e-4f).ToArray())
 			{
 				_pendingDestroys.Remove(pending);
