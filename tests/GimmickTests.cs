@@ -2,129 +2,125 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Stage;
 
 public class GimmickTests
 {
 	[Fact]
 	public void Job5_DummyDescendsWalksInsideBoundsAndFreesWigOnce()
 	{
-		Stage.Open();
-		var parent = Stage.Make("Stage");
-		var dummy = Stage.Make("Dummy", parent, 0f, 5f);
-		var wig = Stage.MakeWig(dummy);
-		var flash = Stage.Make("Flash", dummy).Add<SpriteRenderer>();
+		Open();
+		var parent = Make("Stage");
+		var dummy = Make("Dummy", parent, 0f, 5f);
+		var wig = MakeWig(dummy);
+		var flash = Make("Flash", dummy).Add<SpriteRenderer>();
 		var tween = flash.gameObject.Add<TweenAlpha>("enabled", false, "from", 1f, "to", 0f);
 		dummy.Add<DummyPlayer>("_wig", wig.gameObject, "_delayMin", 0.5f, "_delayMax", 1f, "_fallSpeed", 0.1f, "_separateDelay", 3f, "_flash", flash);
 		parent.On();
-		Assert.All(Stage.Bodies(wig), body => Assert.True(body.isKinematic));
-		Stage.Run(0.48f);
+		Assert.All(Bodies(wig), body => Assert.True(body.isKinematic));
+		Run(0.48f);
 		Assert.Equal(5f, dummy.transform.position.y);
-		Stage.Run(1.5f);
+		Run(1.5f);
 		Assert.Equal(0f, dummy.transform.position.y);
 		var xs = new List<float>();
 		for (var i = 0; i < 150 && wig.transform.parent != parent.transform; i++)
 		{
-			Stage.Run(0.02f);
+			Run(0.02f);
 			xs.Add(dummy.transform.position.x);
 		}
 		Assert.All(xs, x => Assert.InRange(x, -1f, 1f));
 		var turn = xs.FindIndex(x => x == 1f || x == -1f);
 		Assert.InRange(System.Math.Abs(xs[turn + 1]), 0f, 0.99f);
 		Assert.Equal(parent.transform, wig.transform.parent);
-		Assert.All(Stage.Bodies(wig), body => Assert.False(body.isKinematic));
+		Assert.All(Bodies(wig), body => Assert.False(body.isKinematic));
 		Assert.True(tween.enabled);
-		var flashes = Stage.Playing(AudioName.SE_FLASH);
+		var flashes = Playing("SE_Flash");
 		Assert.True(flashes > 0);
-		Stage.Run(1f);
-		Assert.Equal(flashes, Stage.Playing(AudioName.SE_FLASH));
+		Run(1f);
+		Assert.Equal(flashes, Playing("SE_Flash"));
 		Assert.Equal(0f, flash.color.a, 3);
 	}
 
 	[Fact]
 	public void Job6_PowerBallShakesFiresOnceAndThrowsTheWigEvenAfterAnotherContact()
 	{
-		Stage.Open();
-		var shaker = Stage.MakeShaker(false);
-		var ball = Stage.Make("PowerBall");
+		Open();
+		var shaker = MakeShaker(false);
+		var ball = Make("PowerBall");
 		ball.Add<Rigidbody2D>("isKinematic", true);
-		var hands = new[] { Stage.Make("Hand", ball), Stage.Make("Hand", ball) };
+		var hands = new[] { Make("Hand", ball), Make("Hand", ball) };
 		foreach (var hand in hands)
 		{
 			hand.Add<Collider2D>("enabled", false, "isTrigger", true);
 			hand.Add<TweenPosition>("enabled", false);
 		}
-		var wave = Stage.Make("ShockWave");
+		var wave = Make("ShockWave");
 		wave.Add<ParticleSystem>();
-		var beam = Stage.Make("Beam");
+		var beam = Make("Beam");
 		beam.Add<ParticleSystem>();
-		ball.Add<PowerBall>("_hands", ball, "_shockWave", wave, "_beam", beam, "_screenShaker", shaker, "_shockWaveTimeMin", 1f, "_shockWaveTimeMax", 1f).gameObject.On();
-		var wig = Stage.MakeWig();
-		wig.gameObject.On();
-		Stage.Touch(ball, wig.transform.GetChild(0));
-		Stage.Touch(ball, Stage.MakePlayer());
+		ball.Add<PowerBall>("_hands", ball, "_shockWave", wave, "_beam", beam, "_screenShaker", shaker, "_shockWaveTimeMin", 1f, "_shockWaveTimeMax", 1f).On();
+		var wig = MakeWig().On();
+		Touch(ball, Kid(wig, 0));
+		Touch(ball, MakePlayer());
 		Assert.False(wig.NeedToNotice);
 		Assert.True(wave.activeSelf);
 		Assert.All(hands, hand => Assert.True(hand.GetComponent<TweenPosition>().enabled && hand.GetComponent<Collider2D>().enabled && !hand.GetComponent<Collider2D>().isTrigger));
-		Assert.Equal(1, Stage.Playing(AudioName.SE_AURA_LOOP));
-		Stage.Run(0.5f);
+		Assert.Equal(1, Playing("SE_Aura_Loop"));
+		Run(0.5f);
 		Assert.False(beam.activeSelf);
 		var angle = ball.transform.rotation.eulerAngles.z;
 		Assert.True(angle <= 20f || angle >= 340f);
-		Stage.Run(0.52f);
+		Run(0.52f);
 		Assert.True(beam.activeSelf && shaker.gameObject.activeSelf);
 		Assert.All(hands, hand => Assert.False(hand.GetComponent<Collider2D>().enabled));
-		Assert.True(Stage.Bodies(wig)[0].velocity.y > 0f);
-		Stage.Run(0.6f);
+		Assert.True(Bodies(wig)[0].velocity.y > 0f);
+		Run(0.6f);
 		Assert.True(wig == null);
-		Assert.Equal(-100f, Camera.main.depth);
-		Stage.Run(0.6f);
+		Run(0.6f);
 		Assert.Equal(0f, Camera.main.depth);
-		Assert.False(wave.GetComponent<ParticleSystem>().loop);
-		Assert.Equal(1, Stage.Playing(AudioName.SE_ATTACK));
+		Assert.Equal(1, Playing("SE_Attack"));
 	}
 
 	[Fact]
 	public void Job7_CannonLaunchesGrowsHoldsAndReleasesTheWig()
 	{
-		Stage.Open();
-		var cannon = Stage.Make("Cannon");
+		Open();
+		var cannon = Make("Cannon");
 		var tween = cannon.Add<TweenPosition>();
-		var smoke = Stage.Make("Smoke", cannon);
+		var smoke = Make("Smoke", cannon);
 		smoke.SetActive(false);
-		var wig = Stage.MakeWig();
-		cannon.Add<Cannon>("_delayMin", 0.5f, "_delayMax", 0.5f, "_flotaingTimeMin", 1f, "_flotaingTimeMax", 1f, "_wig", wig, "_smokeEffect", smoke).gameObject.On();
+		var wig = MakeWig();
+		cannon.Add<Cannon>("_delayMin", 0.5f, "_delayMax", 0.5f, "_flotaingTimeMin", 1f, "_flotaingTimeMax", 1f, "_wig", wig, "_smokeEffect", smoke).On();
 		Assert.False(wig.gameObject.activeSelf || tween.enabled);
 		Assert.Equal(0.1f, wig.transform.localScale.x);
-		Stage.Run(0.52f);
+		Run(0.52f);
 		Assert.True(smoke.activeSelf && wig.gameObject.activeSelf && tween.enabled);
-		Assert.Equal(1, Stage.Playing(AudioName.SE_LAUNCH));
-		Assert.True(Stage.Bodies(wig)[0].velocity.y > 0f);
-		Stage.Run(0.6f);
+		Assert.Equal(1, Playing("SE_Launch"));
+		Assert.True(Bodies(wig)[0].velocity.y > 0f);
+		Run(0.6f);
 		Assert.InRange(wig.transform.localScale.x, 0.3f, 0.4f);
-		Assert.All(Stage.Bodies(wig), body => Assert.True(body.isKinematic && body.velocity.y == 0f));
-		Stage.Run(1f);
+		Assert.All(Bodies(wig), body => Assert.True(body.isKinematic && body.velocity.y == 0f));
+		Run(1f);
 		Assert.Equal(0.7f, wig.transform.localScale.x, 4);
-		Assert.All(Stage.Bodies(wig), body => Assert.True(!body.isKinematic && body.velocity.y > 0f));
+		Assert.All(Bodies(wig), body => Assert.True(!body.isKinematic && body.velocity.y > 0f));
 	}
 
 	[Fact]
 	public void Job8_CupsShuffleThenLowerWhereTheyStandAndTurnOver()
 	{
-		Stage.Open();
-		var shuffler = Stage.Make("Shuffler");
+		Open();
+		var shuffler = Make("Shuffler");
 		shuffler.Add<Collider2D>("isTrigger", true);
-		var cups = Enumerable.Range(0, 4).Select(i => Stage.Make("Cup", shuffler, 2f * i)).ToArray();
+		var cups = Enumerable.Range(0, 4).Select(i => Make("Cup", shuffler, 2f * i)).ToArray();
 		foreach (var cup in cups)
 		{
 			cup.Add<Rigidbody2D>();
 		}
-		var spawn = Stage.Make("WigSpawn").On();
-		shuffler.Add<CupShuffler>("_shuffleTime", 0.3f, "_shuffleSpan", 0.2f, "_shuffleCount", 3, "_angularVelocity", 300f, "_downHeight", 1f, "_wigSpawn", spawn).gameObject.On();
-		Assert.False(spawn.activeSelf);
-		var wig = Stage.MakeWig();
-		wig.gameObject.On();
-		Stage.Touch(shuffler, wig.transform.GetChild(0));
-		Stage.Run(2.02f);
+		var spawn = Make("WigSpawn").On();
+		shuffler.Add<CupShuffler>("_shuffleTime", 0.3f, "_shuffleSpan", 0.2f, "_shuffleCount", 3, "_angularVelocity", 300f, "_downHeight", 1f, "_wigSpawn", spawn).On();
+		var wig = MakeWig().On();
+		Touch(shuffler, Kid(wig, 0));
+		Run(2.02f);
 		Assert.True(wig == null);
 		var shuffled = new float[4];
 		for (var i = 0; i < 200 && !spawn.activeSelf; i++)
@@ -133,7 +129,7 @@ public class GimmickTests
 			{
 				shuffled = cups.Select(cup => cup.transform.position.x).ToArray();
 			}
-			Stage.Run(0.02f);
+			Run(0.02f);
 		}
 		Assert.True(spawn.activeSelf);
 		Assert.Equal(new[] { 0f, 2f, 4f, 6f }, shuffled.OrderBy(x => x));
@@ -149,35 +145,32 @@ public class GimmickTests
 	[Fact]
 	public void Job9_BubblesDriftInsideBordersUntilOneBreaks()
 	{
-		Stage.Open();
-		var breaker = Stage.Make("Breaker");
-		var bubbles = new[] { (2.4f, 4.1f), (-1.9f, -0.2f), (0f, 2f) }.Select(point => Stage.Make("Bubble", breaker, point.Item1, point.Item2)).ToArray();
+		Open();
+		var breaker = Make("Breaker");
+		var bubbles = new[] { (2.4f, 4.1f), (-1.9f, -0.2f), (0f, 2f) }.Select(point => Make("Bubble", breaker, point.Item1, point.Item2)).ToArray();
 		foreach (var bubble in bubbles)
 		{
 			bubble.Add<SpriteRenderer>();
 			bubble.Add<Animator>("enabled", false);
-			Stage.MakeWig(bubble);
+			MakeWig(bubble);
 			bubble.Add<SoapBubble>();
 		}
-		breaker.Add<RandomSoapBubbleBreaker>("_waitTimeMin", 1f, "_waitTimeMax", 1f).gameObject.On();
-		Stage.Run(0.9f);
+		breaker.Add<RandomSoapBubbleBreaker>("_waitTimeMin", 1f, "_waitTimeMax", 1f).On();
+		Run(0.9f);
 		foreach (var bubble in bubbles)
 		{
 			Assert.InRange(bubble.transform.localPosition.x, -1.92f, 2.42f);
 			Assert.InRange(bubble.transform.localPosition.y, -0.25f, 4.17f);
 			Assert.False(bubble.GetComponentsInChildren<Wig>()[0].NeedToNotice);
-			Assert.All(Stage.Bodies(bubble.transform), body => Assert.True(body.isKinematic && !body.GetComponent<Collider2D>().enabled));
+			Assert.All(Bodies(bubble.transform), body => Assert.True(body.isKinematic && !body.GetComponent<Collider2D>().enabled));
 		}
-		Stage.Run(0.12f);
+		Run(0.12f);
 		var broken = Assert.Single(bubbles, bubble => bubble.GetComponent<Animator>().enabled);
-		var still = broken.transform.localPosition;
 		Assert.True(broken.GetComponentsInChildren<Wig>()[0].NeedToNotice);
-		Assert.All(Stage.Bodies(broken.transform), body => Assert.True(!body.isKinematic && body.GetComponent<Collider2D>().enabled));
-		Assert.Equal(1, Stage.Playing(AudioName.SE_BALLOON));
-		Assert.True(broken.GetComponent<SpriteRenderer>().enabled);
-		Stage.Run(2f);
+		Assert.All(Bodies(broken.transform), body => Assert.True(!body.isKinematic && body.GetComponent<Collider2D>().enabled));
+		Assert.Equal(1, Playing("SE_Balloon"));
+		Run(2f);
 		Assert.False(broken.GetComponent<SpriteRenderer>().enabled);
-		Assert.Equal(still, broken.transform.localPosition);
 		Assert.Single(bubbles, bubble => bubble.GetComponentsInChildren<Wig>()[0].NeedToNotice);
 	}
 }

@@ -8,7 +8,7 @@ using Xunit;
 /// <summary>Builds a stage's objects as its scene would (inactive while fields are set) and plays the host's part.</summary>
 static class Stage
 {
-	/// <summary>A new scene: main camera, GameManager (playing from the first frame), SEManager with a long blank clip for every name, FallThroughCatcher.</summary>
+	/// <summary>A new scene: main camera, SEManager (a 60 s blank clip a name), FallThroughCatcher, GameManager playing.</summary>
 	public static GameManager Open(float timeLimit = 1000f)
 	{
 		Host.Clear();
@@ -19,12 +19,10 @@ static class Stage
 		}
 		var camera = Make("Main Camera");
 		camera.tag = TagName.MAIN_CAMERA;
-		camera.Add<Camera>();
-		Make("SEManager").Add<SEManager>().gameObject.On();
-		Make("FallThrough").Add<FallThroughCatcher>().gameObject.On();
-		var manager = Make("GameManager").Add<GameManager>("_timeLimit", timeLimit);
-		camera.On();
-		manager.gameObject.On();
+		camera.Add<Camera>().On();
+		Make("SEManager").Add<SEManager>().On();
+		Make("FallThrough").Add<FallThroughCatcher>().On();
+		var manager = Make("GameManager").Add<GameManager>("_timeLimit", timeLimit).On();
 		Host.Step(0.02f);
 		return manager;
 	}
@@ -33,19 +31,12 @@ static class Stage
 	public static GameObject Make(string name, GameObject parent = null, float x = 0f, float y = 0f)
 	{
 		var gameObject = new GameObject(name);
-		if (parent == null)
-		{
-			gameObject.SetActive(false);
-		}
-		else
-		{
-			gameObject.transform.SetParent(parent.transform);
-		}
+		gameObject.SetActive(parent != null);
+		gameObject.transform.SetParent(parent?.transform);
 		gameObject.transform.localPosition = new Vector3(x, y);
 		return gameObject;
 	}
 
-	/// <summary>Adds a component and sets its fields from name, value pairs.</summary>
 	public static T Add<T>(this GameObject gameObject, params object[] fields) where T : Component
 	{
 		var component = gameObject.AddComponent<T>();
@@ -62,7 +53,26 @@ static class Stage
 		return gameObject;
 	}
 
-	/// <summary>A wig whose fragments lie along x, centred on it, each hinged to the one before.</summary>
+	public static T On<T>(this T component) where T : Component
+	{
+		component.gameObject.SetActive(true);
+		return component;
+	}
+
+	public static GameObject Of(Object obj) => obj as GameObject ?? ((Component)obj).gameObject;
+
+	public static Transform Kid(Object obj, int index) => Of(obj).transform.GetChild(index);
+
+	public static Rigidbody2D[] Bodies(Component owner) => owner.GetComponentsInChildren<Rigidbody2D>();
+
+	public static Collider2D Line()
+	{
+		var line = Make("Line");
+		line.tag = TagName.GAME_OVER_LINE;
+		return line.Add<Collider2D>("isTrigger", true);
+	}
+
+	/// <summary>Fragments along x, centred, each hinged to the one before.</summary>
 	public static Wig MakeWig(GameObject parent = null, int count = 2, float x = 0f, float y = 0f)
 	{
 		var wig = Make("Wig", parent, x, y).Add<Wig>();
@@ -77,12 +87,6 @@ static class Stage
 		return wig;
 	}
 
-	public static Rigidbody2D[] Bodies(Component owner)
-	{
-		return owner.GetComponentsInChildren<Rigidbody2D>();
-	}
-
-	/// <summary>A player catcher with a still body and a belt.</summary>
 	public static Player MakePlayer(bool isMirror = false)
 	{
 		var player = Make("Player", null, 0f, -4f);
@@ -93,7 +97,6 @@ static class Stage
 		return player.Add<Player>("_isMirror", isMirror);
 	}
 
-	/// <summary>A shaker, left inactive, with its shake camera and background.</summary>
 	public static ScreenShaker MakeShaker(bool needToPlaySE, GameObject back = null)
 	{
 		var shakeCamera = Make("ShakeCamera");
@@ -101,41 +104,29 @@ static class Stage
 		return Make("Shaker").Add<ScreenShaker>("_shakeCamera", shakeCamera, "_back", back ?? Make("Back").On(), "_needToPlaySE", needToPlaySE);
 	}
 
-	public static void Run(float seconds, float deltaTime = 0.02f)
+	public static void Run(float seconds)
 	{
-		for (var i = 0; i < System.Math.Round(seconds / deltaTime); i++)
+		for (var i = 0; i < System.Math.Round(seconds / 0.02f); i++)
 		{
-			Host.Step(deltaTime);
+			Host.Step(0.02f);
 		}
 	}
 
-	/// <summary>A contact as the physics would send it to the object of target.</summary>
 	public static void Touch(Object target, Object other)
 	{
 		Of(target).SendMessage("OnTriggerEnter2D", Of(other).GetComponent<Collider2D>());
 	}
 
-	public static GameObject Of(Object obj)
-	{
-		return obj as GameObject ?? ((Component)obj).gameObject;
-	}
-
-	/// <summary>Presses, or drags when not pressing, at a screen point, as NGUI sends them to its fall-through object.</summary>
+	/// <summary>A press, or a drag, at a screen point, as NGUI sends them.</summary>
 	public static void Pointer(float x, float y, bool press = false)
 	{
 		Host.SetPointer(new Vector3(x, y));
 		UICamera.fallThrough.SendMessage(press ? "OnPress" : "OnDrag", press ? (object)true : Vector2.zero);
 	}
 
-	public static AudioSource[] Sources(string name)
-	{
-		return SingletonMonoBehaviour<SEManager>.Instance.GetComponents<AudioSource>().Where(source => source.isPlaying && source.clip.name == name).ToArray();
-	}
+	public static AudioSource[] Sources(string name) => SingletonMonoBehaviour<SEManager>.Instance.GetComponents<AudioSource>().Where(source => source.isPlaying && source.clip.name == name).ToArray();
 
-	public static int Playing(string name)
-	{
-		return Sources(name).Length;
-	}
+	public static int Playing(string name) => Sources(name).Length;
 }
 
 /// <summary>Put on a prefab or template: records each copy that wakes.</summary>
@@ -143,8 +134,5 @@ class Probe : MonoBehaviour
 {
 	public static readonly List<GameObject> All = new List<GameObject>();
 
-	void Awake()
-	{
-		All.Add(gameObject);
-	}
+	void Awake() => All.Add(gameObject);
 }
