@@ -125,7 +125,7 @@ public class GimmickTests
 		var shuffled = new float[4];
 		for (var i = 0; i < 200 && !spawn.activeSelf; i++)
 		{
-			if (cups[0].transform.position.y < 0f)
+			if (cups[0].transform.position.y is < 0f and > -0.95f)
 			{
 				shuffled = cups.Select(cup => cup.transform.position.x).ToArray();
 			}
