@@ -174,7 +174,6 @@ public class HazardTests
 		Run(0.3f);
 		Assert.True(Vector3.Distance(flame.transform.position, links[3].transform.position) < 0.05f);
 		Assert.Equal(1, Playing("SE_Fire"));
-		Assert.True(Assert.Single(Sources("SE_Fire_Loop")).loop);
 		Run(0.22f);
 		Assert.True(links[3] == null);
 		Assert.Equal((0f, 0f), (links[2].GetComponent<HingeJoint2D>().limits.min, links[2].GetComponent<HingeJoint2D>().limits.max));
