@@ -1,6 +1,7 @@
 // The host's part for one stage, and no more: it builds the scene in code as a stage's scene would (objects inactive
 // while their serialized fields are set, then activated), steps the frame loop at 1/60 s, sends a press and drags as
-// NGUI's input would, and sends the wig's contact with the game-over line once the wig has fallen below it.
+// NGUI's input would, and sends the game-over line the contact of the first wig fragment to fall below it, as the
+// engine sends it to the line's object.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -43,8 +44,8 @@ static class Program
 
 		var line = Make("GameOverLine", 0f, LINE_Y);
 		line.tag = TagName.GAME_OVER_LINE;
-		var lineCollider = line.AddComponent<Collider2D>();
-		lineCollider.isTrigger = true;
+		line.AddComponent<GameOverLine>();
+		line.AddComponent<Collider2D>().isTrigger = true;
 
 		var wig = Make("Wig", 0f, 1f).AddComponent<Wig>();
 		for (var i = 0; i < 3; i++)
@@ -89,10 +90,11 @@ static class Program
 				Host.SetPointer(new Vector3(frame - 30f, -1f));
 				UICamera.fallThrough.SendMessage("OnDrag", new Vector2(1f, 0f));
 			}
-			if (!touched && wig && wig.gameObject.activeSelf && wig.GetComponentsInChildren<Rigidbody2D>().Any(body => body.transform.position.y < LINE_Y))
+			var fallen = wig && wig.gameObject.activeSelf ? wig.GetComponentsInChildren<Collider2D>().FirstOrDefault(collider => collider.transform.position.y < LINE_Y) : null;
+			if (!touched && fallen != null)
 			{
 				touched = true;
-				wig.gameObject.SendMessage("OnTriggerEnter2D", lineCollider);
+				line.SendMessage("OnTriggerEnter2D", fallen);
 			}
 			if (frame % 60 == 0)
 			{

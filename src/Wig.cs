@@ -8,7 +8,7 @@ public class Wig : MonoBehaviour
 	private bool _needToNotice = true;
 
 	/// <summary>
-	/// Whether the stage must notice this wig: one that needs notice reaching the game-over line ends it as a miss.
+	/// Whether the stage must notice this wig: the game-over line ends the stage as a miss when such a wig enters it.
 	/// </summary>
 	public bool NeedToNotice
 	{
@@ -35,14 +35,5 @@ public class Wig : MonoBehaviour
 	public void DestroySelf()
 	{
 		Destroy(gameObject);
-	}
-
-	void OnTriggerEnter2D(Collider2D other)
-	{
-		if (!_needToNotice || other.tag != TagName.GAME_OVER_LINE)
-		{
-			return;
-		}
-		SingletonMonoBehaviour<GameManager>.Instance.GameEnd(false);
 	}
 }

@@ -43,12 +43,12 @@ public class PlayTests
 		var line = Line();
 		var wig = MakeWig().On();
 		wig.NeedToNotice = false;
-		Touch(wig, line);
+		Touch(line, Kid(wig, 0));
 		wig.NeedToNotice = true;
-		Touch(wig, MakePlayer());
+		Touch(line, MakePlayer());
 		Assert.True(manager.IsPlayingGame);
-		Touch(wig, line);
-		Touch(wig, line);
+		Touch(line, Kid(wig, 0));
+		Touch(line, Kid(wig, 1));
 		Run(1.1f);
 		Assert.False(manager.IsPlayingGame);
 		Assert.Equal(new[] { false }, results);

@@ -69,7 +69,8 @@ static class Stage
 	{
 		var line = Make("Line");
 		line.tag = TagName.GAME_OVER_LINE;
-		return line.Add<Collider2D>("isTrigger", true);
+		line.Add<GameOverLine>();
+		return line.Add<Collider2D>("isTrigger", true).On();
 	}
 
 	/// <summary>Fragments along x, centred, each hinged to the one before.</summary>
