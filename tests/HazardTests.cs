@@ -141,18 +141,16 @@ public class HazardTests
 	}
 
 	[Fact]
-	public void Job14_ScreenShakerJittersBehindItsCameraUntilStopped()
+	public void Job14_ScreenShakerJittersBehindItsCameraUntilTheStageEndStopsIt()
 	{
-		Open();
+		Open(0.15f);
 		var back = Make("Back").On();
-		var shaker = MakeShaker(false, back);
-		shaker.On();
+		MakeShaker(true, back).On();
 		var xs = Enumerable.Range(0, 5).Select(i => { Run(0.02f); return back.transform.localPosition.x; }).ToArray();
 		Assert.Equal(-100f, Camera.main.depth);
 		Assert.All(xs, x => Assert.InRange(x, -1f, 1f));
 		Assert.True(xs.Distinct().Count() > 1);
-		shaker.Stop();
-		Run(0.02f);
+		Run(0.04f);
 		Assert.Equal(0f, Camera.main.depth);
 		Assert.Equal(Vector3.zero, back.transform.localPosition);
 		Assert.True(back.GetComponent<TweenPosition>() == null);
