@@ -8,14 +8,23 @@ public class EventDelegate
 
 	private readonly Callback _callback;
 
+	/// <summary>An empty delegate, as a scene holds where no callback is set.</summary>
+	public EventDelegate()
+	{
+	}
+
 	public EventDelegate(Callback callback)
 	{
 		_callback = callback;
 	}
 
+	/// <summary>An empty delegate does nothing.</summary>
 	public void Execute()
 	{
-		_callback();
+		if (_callback != null)
+		{
+			_callback();
+		}
 	}
 
 	/// <summary>The list then holds just that callback.</summary>
