@@ -61,7 +61,7 @@ public class CreatureTests
 	public void Job18_RushEaglePushesDecoysUpThenDown()
 	{
 		Open();
-		var rush = Make("RushEagle").Add<RushEagle>();
+		var rush = Trigger("RushEagle").Add<RushEagle>();
 		var decoys = new[] { Make("Decoy"), Make("Decoy") }.Select(decoy => decoy.Add<Rigidbody2D>()).ToArray();
 		foreach (var decoy in decoys)
 		{
@@ -80,9 +80,9 @@ public class CreatureTests
 		Open();
 		var sprite = Make("Sprite").Add<SpriteRenderer>();
 		sprite.gameObject.Add<Collider2D>();
-		Touch(Make("Hide").Add<SpriteEnableChanger>("_isEnabled", false), sprite);
+		Touch(Trigger("Hide").Add<SpriteEnableChanger>("_isEnabled", false), sprite);
 		Assert.False(sprite.enabled);
-		Touch(Make("Show").Add<SpriteEnableChanger>("_isEnabled", true), sprite);
+		Touch(Trigger("Show").Add<SpriteEnableChanger>("_isEnabled", true), sprite);
 		Assert.True(sprite.enabled);
 	}
 
@@ -113,7 +113,7 @@ public class CreatureTests
 		var tips = new[] { -0.5f, 0.5f }.Select(x => Make("Tip", udon, x).Add<Rigidbody2D>("isKinematic", true)).ToArray();
 		var middle = Make("Middle", udon, 0f, 1f);
 		middle.Add<UdonFragment>("_previousTip", tips[0].gameObject, "_nextTip", tips[1].gameObject);
-		var toUdon = Make("ToUdon").Add<WigToUdon>("_udon", udon, "_releaseLimit", 1f);
+		var toUdon = Trigger("ToUdon").Add<WigToUdon>("_udon", udon, "_releaseLimit", 1f);
 		toUdon.On();
 		Assert.False(udon.activeSelf);
 		var wig = MakeWig(null, 2, 0f, 2f);

@@ -109,8 +109,7 @@ public class GimmickTests
 	public void Job8_CupsShuffleThenLowerWhereTheyStandAndTurnOver()
 	{
 		Open();
-		var shuffler = Make("Shuffler");
-		shuffler.Add<Collider2D>("isTrigger", true);
+		var shuffler = Trigger("Shuffler");
 		var cups = Enumerable.Range(0, 4).Select(i => Make("Cup", shuffler, 2f * i)).ToArray();
 		foreach (var cup in cups)
 		{

@@ -7,8 +7,7 @@ public class HazardTests
 {
 	static GameObject RegisterIce()
 	{
-		var ice = Make("Ice");
-		ice.Add<Collider2D>("isTrigger", true);
+		var ice = Trigger("Ice");
 		ice.Add<Rigidbody2D>("isKinematic", true);
 		ice.Add<Probe>();
 		var blocks = Make("Blocks", ice);

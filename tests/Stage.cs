@@ -65,12 +65,20 @@ static class Stage
 
 	public static Rigidbody2D[] Bodies(Component owner) => owner.GetComponentsInChildren<Rigidbody2D>();
 
-	public static Collider2D Line()
+	/// <summary>A root object holding a trigger collider, made inactive.</summary>
+	public static GameObject Trigger(string name)
 	{
-		var line = Make("Line");
+		var gameObject = Make(name);
+		gameObject.Add<Collider2D>("isTrigger", true);
+		return gameObject;
+	}
+
+	public static GameObject Line()
+	{
+		var line = Trigger("Line");
 		line.tag = TagName.GAME_OVER_LINE;
 		line.Add<GameOverLine>();
-		return line.Add<Collider2D>("isTrigger", true).On();
+		return line.On();
 	}
 
 	/// <summary>Fragments along x, centred, each hinged to the one before.</summary>
@@ -113,8 +121,10 @@ static class Stage
 		}
 	}
 
+	/// <summary>A contact, sent only to what the engine sends it to: an object holding a collider or a body.</summary>
 	public static void Touch(Object target, Object other)
 	{
+		Assert.True(Of(target).GetComponent<Collider2D>() || Of(target).GetComponent<Rigidbody2D>());
 		Of(target).SendMessage("OnTriggerEnter2D", Of(other).GetComponent<Collider2D>());
 	}
 

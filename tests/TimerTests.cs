@@ -27,8 +27,7 @@ public class TimerTests
 	public void Job23_ScissorsCutWigsUntilTheCountEndsThenBreak()
 	{
 		Open();
-		var scissors = Make("Scissors");
-		scissors.Add<Collider2D>("isTrigger", true);
+		var scissors = Trigger("Scissors");
 		var blades = new[] { Make("Left"), Make("Right") };
 		foreach (var blade in blades)
 		{
@@ -58,7 +57,7 @@ public class TimerTests
 	public void Job24_WigFlowAreaStopsTheWigsThatEnteredWhenItsLifeEnds()
 	{
 		Open();
-		var area = Make("Area").Add<WigFlowArea>("_lifeSpan", 1f).On();
+		var area = Trigger("Area").Add<WigFlowArea>("_lifeSpan", 1f).On();
 		var wigs = new[] { MakeWig(), MakeWig(), MakeWig() };
 		foreach (var body in wigs.SelectMany(wig => Bodies(wig.gameObject.On().transform)))
 		{
