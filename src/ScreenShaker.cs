@@ -50,7 +50,10 @@ public class ScreenShaker : MonoBehaviour
 		_shakeCamera.GetComponent<Camera>().depth = -100f;
 		Camera.main.depth = 0f;
 		_shakeCamera.SetActive(false);
-		_back.GetComponent<TweenPosition>().enabled = false;
+		if (_back.GetComponent<TweenPosition>() != null)
+		{
+			_back.GetComponent<TweenPosition>().enabled = false;
+		}
 		_back.transform.localPosition = Vector3.zero;
 		Destroy(_back.GetComponent<TweenPosition>());
 		if (_needToPlaySE)

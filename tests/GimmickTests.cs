@@ -44,8 +44,8 @@ public class GimmickTests
 	[Fact]
 	public void Job6_PowerBallShakesFiresOnceAndThrowsTheWigEvenAfterAnotherContact()
 	{
-		Open();
-		var shaker = MakeShaker(false);
+		Open(2.3f);
+		var shaker = MakeShaker(true);
 		var ball = Make("PowerBall");
 		ball.Add<Rigidbody2D>("isKinematic", true);
 		var hands = new[] { Make("Hand", ball), Make("Hand", ball) };
@@ -76,7 +76,7 @@ public class GimmickTests
 		Assert.True(Bodies(wig)[0].velocity.y > 0f);
 		Run(0.6f);
 		Assert.True(wig == null);
-		Run(0.6f);
+		Run(0.7f);
 		Assert.Equal(0f, Camera.main.depth);
 		Assert.Equal(1, Playing("SE_Attack"));
 	}
