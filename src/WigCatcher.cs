@@ -7,6 +7,8 @@ public class WigCatcher : MonoBehaviour
 
 	[SerializeField]
 	private float _cathcingTime;
+
+	private float _catchingLimit;
 	/// <summary>
 	/// A non-null joint means a wig is held, and further triggers are ignored until it is released.
 	/// </summary>
@@ -21,8 +23,8 @@ public class WigCatcher : MonoBehaviour
 		{
 			return;
 		}
-		_cathcingTime -= Time.deltaTime;
-		if (_cathcingTime <= 0f)
+		_catchingLimit -= Time.deltaTime;
+		if (_catchingLimit <= 0f)
 		{
 			_wig.GetComponent<Wig>().NeedToNotice = true;
 			Destroy(_distanceJoint2D);
@@ -48,6 +50,7 @@ public class WigCatcher : MonoBehaviour
 			return;
 		}
 		_wig.NeedToNotice = false;
+		_catchingLimit = _cathcingTime;
 		// The catcher snaps onto the tail and the joint distance is zero, so the tail is pinned to
 		// the catcher.
 		transform.position = tailFragment.transform.position;
