@@ -39,7 +39,7 @@ public class Cannon : MonoBehaviour {
 		}
 
 		_smokeEffect.SetActive (true);
-		SingletonMonoBehaviour<SEManager>.Instance.PlaySE ("SE_Launch");
+		SingletonMonoBehaviour<SEManager>.Instance.PlaySE (AudioName.SE_LAUNCH);
 		GetComponent<TweenPosition> ().enabled = true;
 		_wig.gameObject.SetActive (true);
 		_wig.AddForce (new Vector2(UnityEngine.Random.Range(-50.0f, 50.0f), 800.0f));

@@ -49,6 +49,6 @@ public class Cracker : MonoBehaviour {
 		_tweenPostion.ResetToBeginning();
 		_tweenPostion.PlayForward();
 
-		SingletonMonoBehaviour<SEManager>.Instance.PlaySE ("SE_Cracker");
+		SingletonMonoBehaviour<SEManager>.Instance.PlaySE (AudioName.SE_CRACKER);
     }
 }

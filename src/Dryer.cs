@@ -5,12 +5,12 @@ public class Dryer : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// The loop is stopped through the game-end event, not when this object is destroyed.
-		SingletonMonoBehaviour<SEManager>.Instance.PlayLoop ("SE_Dryer_Loop");
+		SingletonMonoBehaviour<SEManager>.Instance.PlayLoop (AudioName.SE_DRYER_LOOP);
 		SingletonMonoBehaviour<GameManager>.Instance.OnGameEnd += GameEnd;
 	}
 
 	void GameEnd(bool isClear)
 	{
-		SingletonMonoBehaviour<SEManager>.Instance.StopSE ("SE_Dryer_Loop");
+		SingletonMonoBehaviour<SEManager>.Instance.StopSE (AudioName.SE_DRYER_LOOP);
 	}
 }

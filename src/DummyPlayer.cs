@@ -54,7 +54,7 @@ public class DummyPlayer : MonoBehaviour {
 		// A random 7% per-frame flicker runs only before separation.
 		if (ProbabilityCalclator.DetectFromPercent (7) && _separateDelay > 0.0f)
 		{
-			SingletonMonoBehaviour<SEManager>.Instance.PlaySE ("SE_Flash");
+			SingletonMonoBehaviour<SEManager>.Instance.PlaySE (AudioName.SE_FLASH);
 			_flash.color = Color.white;
 
 			StartCoroutine(MonoBehaviorExtentsion.DelayMethod(this, 0.08f, () => {
@@ -81,7 +81,7 @@ public class DummyPlayer : MonoBehaviour {
 			_rigidBody2DList[i].isKinematic = false;
 		}
 
-		SingletonMonoBehaviour<SEManager>.Instance.PlaySE ("SE_Flash");
+		SingletonMonoBehaviour<SEManager>.Instance.PlaySE (AudioName.SE_FLASH);
 		_flash.GetComponent<TweenAlpha> ().enabled = true;
 		_flash.GetComponent<TweenAlpha> ().ResetToBeginning();
 		_flash.GetComponent<TweenAlpha> ().PlayForward ();

@@ -37,7 +37,7 @@ public class Eagle : MonoBehaviour {
 					pos = transform.position;
 					if (pos.x > -5.0f)
 					{
-						SingletonMonoBehaviour<SEManager>.Instance.PlaySE("SE_FlapWing", 0.0f, 1.0f, 1.0f);
+						SingletonMonoBehaviour<SEManager>.Instance.PlaySE(AudioName.SE_FLAP_WING, 0.0f, 1.0f, 1.0f);
 						_needToPlaySE = false;
 					}
 				}

@@ -15,7 +15,7 @@ public class ExplodeWig : MonoBehaviour
     /// </summary>
     private void Explode()
     {
-        SingletonMonoBehaviour<SEManager>.Instance.PlaySE("SE_ExploM", 0f, 1f, 1f);
+        SingletonMonoBehaviour<SEManager>.Instance.PlaySE(AudioName.SE_EXPLO_M, 0f, 1f, 1f);
         var fragments = new List<Rigidbody2D>(transform.GetComponentsInChildren<Rigidbody2D>());
         Vector3 average = Vector3.zero;
         for (int fragmentIndex = 0; fragmentIndex < fragments.Count; fragmentIndex++)

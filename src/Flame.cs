@@ -13,8 +13,8 @@ public class Flame : MonoBehaviour {
 
 	void Start()
 	{
-		SingletonMonoBehaviour<SEManager>.Instance.PlaySE ("SE_Fire");
-		StartCoroutine( MonoBehaviorExtentsion.DelayMethod(this, 0.2f, () => { SingletonMonoBehaviour<SEManager>.Instance.PlayLoop ("SE_Fire_Loop"); }) );
+		SingletonMonoBehaviour<SEManager>.Instance.PlaySE (AudioName.SE_FIRE);
+		StartCoroutine( MonoBehaviorExtentsion.DelayMethod(this, 0.2f, () => { SingletonMonoBehaviour<SEManager>.Instance.PlayLoop (AudioName.SE_FIRE_LOOP); }) );
 		SingletonMonoBehaviour<GameManager>.Instance.OnGameEnd += GameEnd;
 	}
 
@@ -55,6 +55,6 @@ public class Flame : MonoBehaviour {
 
 	void GameEnd(bool isClear)
 	{
-		SingletonMonoBehaviour<SEManager>.Instance.StopSE ("SE_Fire_Loop");
+		SingletonMonoBehaviour<SEManager>.Instance.StopSE (AudioName.SE_FIRE_LOOP);
 	}
 }

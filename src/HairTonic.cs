@@ -22,7 +22,7 @@ public class HairTonic : MonoBehaviour {
 	{
 		_cap.transform.SetParent (this.transform.parent);
 		_cap.GetComponent<Rigidbody2D> ().isKinematic = false;
-		SingletonMonoBehaviour<SEManager>.Instance.PlaySE ("SE_Cap");
+		SingletonMonoBehaviour<SEManager>.Instance.PlaySE (AudioName.SE_CAP);
 		_shakeTween.enabled = true;
 		_shakeTween.ResetToBeginning();
 	}

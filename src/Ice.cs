@@ -27,7 +27,7 @@ public class Ice : MonoBehaviour {
 	void OnTriggerEnter2D(Collider2D other)
 	{
 		//他者がGameOverと衝突して消して終了
-		if(other.tag == "GameOverLine")
+		if(other.tag == TagName.GAME_OVER_LINE)
 		{
 			if(_wig != null)
 			{
@@ -37,13 +37,13 @@ public class Ice : MonoBehaviour {
 			return;
 		}
 
-		if(other.tag != "Player")
+		if(other.tag != TagName.PLAYER)
 		{
 			return;
 		}
 
 
-		SingletonMonoBehaviour<SEManager>.Instance.PlaySE ("SE_BrokenMirror");
+		SingletonMonoBehaviour<SEManager>.Instance.PlaySE (AudioName.SE_BROKEN_MIRROR);
 
 		var tempBlockList = _blockList;
 		foreach (var block in tempBlockList)

@@ -40,13 +40,13 @@ public class Oil : MonoBehaviour
 		// A nonzero value is what starts the countdown in Update, so it must be set only after the
 		// rotation finishes.
 		_flowingTime = 3f;
-		SingletonMonoBehaviour<SEManager>.Instance.PlaySE("SE_Cap", delay:0f);
+		SingletonMonoBehaviour<SEManager>.Instance.PlaySE(AudioName.SE_CAP, delay:0f);
 		// Twenty pours spaced 0.15 s apart, starting at 0.3 s, so the last one plays at 0.3 + 0.15
 		// * 19 = 3.15 s, just after the flow ends.
 		for (var i = 0; i < 20; i++)
 		{
 			StartCoroutine(this.DelayMethod(0.3f + 0.15f * i, () => {
-				SingletonMonoBehaviour<SEManager>.Instance.PlaySE("SE_Oil", delay:0f);
+				SingletonMonoBehaviour<SEManager>.Instance.PlaySE(AudioName.SE_OIL, delay:0f);
 			}));
 		}
 		_gelTween.enabled = true;

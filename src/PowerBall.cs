@@ -60,7 +60,7 @@ public class PowerBall : MonoBehaviour
 			item.GetComponent<Collider2D>().enabled = false;
 		}
 		_beam.SetActive(true);
-		SingletonMonoBehaviour<SEManager>.Instance.PlaySE("SE_Attack", delay:0f);
+		SingletonMonoBehaviour<SEManager>.Instance.PlaySE(AudioName.SE_ATTACK, delay:0f);
 		_screenShaker.gameObject.SetActive(true);
 		// The screen shake stops at 1.1 s, after the particles stop looping at 0.9 s, and the wig
 		// is destroyed at 0.5 s.
@@ -104,6 +104,6 @@ public class PowerBall : MonoBehaviour
 		}
 		_shockWave.SetActive(true);
 		_isMoving = true;
-		SingletonMonoBehaviour<SEManager>.Instance.PlaySE("SE_Aura_Loop", delay:0f);
+		SingletonMonoBehaviour<SEManager>.Instance.PlaySE(AudioName.SE_AURA_LOOP, delay:0f);
 	}
 }

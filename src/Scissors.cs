@@ -52,7 +52,7 @@ public class Scissors : MonoBehaviour
 				item.AddForce(new Vector2(direction * 1000f, 600f));
 				item.AddTorque(Random.Range(-100f, 100f));
 			}
-			SingletonMonoBehaviour<SEManager>.Instance.PlaySE("SE_Cut", delay:0f);
+			SingletonMonoBehaviour<SEManager>.Instance.PlaySE(AudioName.SE_CUT, delay:0f);
 			return;
 		}
 		// Destroying the spawner stops new wigs once the scissors give out.
@@ -66,6 +66,6 @@ public class Scissors : MonoBehaviour
 		_rightScissor.GetComponent<Rigidbody2D>().AddTorque(700f);
 		_leftScissor.GetComponent<Rigidbody2D>().AddForce(new Vector2(-500f, 500f));
 		_rightScissor.GetComponent<Rigidbody2D>().AddForce(new Vector2(500f, 500f));
-		SingletonMonoBehaviour<SEManager>.Instance.PlaySE("SE_Cut2", delay:0f);
+		SingletonMonoBehaviour<SEManager>.Instance.PlaySE(AudioName.SE_CUT2, delay:0f);
 	}
 }

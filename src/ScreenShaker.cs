@@ -35,7 +35,7 @@ public class ScreenShaker : MonoBehaviour
 		if (_needToPlaySE)
 		{
 			SingletonMonoBehaviour<GameManager>.Instance.OnGameEnd += GameEnd;
-			SingletonMonoBehaviour<SEManager>.Instance.PlayLoop("SE_Quake");
+			SingletonMonoBehaviour<SEManager>.Instance.PlayLoop(AudioName.SE_QUAKE);
 		}
 	}
 	
@@ -58,7 +58,7 @@ public class ScreenShaker : MonoBehaviour
 		Destroy(_back.GetComponent<TweenPosition>());
 		if (_needToPlaySE)
 		{
-			SingletonMonoBehaviour<SEManager>.Instance.StopSE("SE_Quake");
+			SingletonMonoBehaviour<SEManager>.Instance.StopSE(AudioName.SE_QUAKE);
 		}
 	}
 }

@@ -92,6 +92,6 @@ public class SoapBubble : MonoBehaviour
 		StartCoroutine(this.DelayMethod(0.22f, () => {
 			GetComponent<SpriteRenderer>().enabled = false;
 		}));
-		SingletonMonoBehaviour<SEManager>.Instance.PlaySE("SE_Balloon", 0f, 1f, 1f);
+		SingletonMonoBehaviour<SEManager>.Instance.PlaySE(AudioName.SE_BALLOON, 0f, 1f, 1f);
 	}
 }

@@ -52,7 +52,7 @@ public class VariousSpawner : MonoBehaviour
 		// The fall sound plays on every other spawn, only during play.
 		if (_spawnNum % 2 == 0 && SingletonMonoBehaviour<GameManager>.Instance.IsPlayingGame)
 		{
-			SingletonMonoBehaviour<SEManager>.Instance.PlaySE("SE_Fall", delay:0f);
+			SingletonMonoBehaviour<SEManager>.Instance.PlaySE(AudioName.SE_FALL, delay:0f);
 		}
 		_spawnNum++;
 	}
