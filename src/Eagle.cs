@@ -34,7 +34,6 @@ public class Eagle : MonoBehaviour {
 				var pos = transform.position;
 				if (pos.x < 5.0f)
 				{
-					pos = transform.position;
 					if (pos.x > -5.0f)
 					{
 						SingletonMonoBehaviour<SEManager>.Instance.PlaySE(AudioName.SE_FLAP_WING, 0.0f, 1.0f, 1.0f);
@@ -69,9 +68,8 @@ public class Eagle : MonoBehaviour {
 			return;
 		}
 
-		var selfTransform = this.transform;
-		_wig.transform.parent = selfTransform;
-		if(selfTransform)
+		_wig.transform.parent = this.transform;
+		if(this.transform)
 		{
 			_wig.transform.SetParent(this.transform.parent);
 		}

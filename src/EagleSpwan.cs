@@ -36,8 +36,8 @@ public class EagleSpwan : MonoBehaviour {
 		eagle.transform.position = transform.position;
 		eagle.transform.addPositionY(Random.Range(-_yRange, _yRange));
 
-		// Only the eagle that brings the count to exactly zero is fake; later ones are real again.
+		// Only the eagle that brings the count to exactly zero is real; the others are fake.
 		_trueCount--;
-		eagle.GetComponent<Eagle>().Init(_trueCount == 0 ? false : true, _lifeTime, _grabLimit);
+		eagle.GetComponent<Eagle>().Init(_trueCount != 0, _lifeTime, _grabLimit);
 	}
 }

@@ -44,8 +44,7 @@ public class Flame : MonoBehaviour {
 		_burnNum--;
 		_target = _target.GetComponent<HingeJoint2D>().connectedBody.gameObject;
 
-		JointAngleLimits2D limits;
-		limits = new JointAngleLimits2D();
+		var limits = new JointAngleLimits2D();
 		limits.min = 0.0f;
 		limits.max = 0.0f;
 

@@ -45,8 +45,7 @@ public class Ice : MonoBehaviour {
 
 		SingletonMonoBehaviour<SEManager>.Instance.PlaySE (AudioName.SE_BROKEN_MIRROR);
 
-		var tempBlockList = _blockList;
-		foreach (var block in tempBlockList)
+		foreach (var block in _blockList)
 		{
 			block.GetComponent<Collider2D> ().enabled = true;
 

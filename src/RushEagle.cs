@@ -15,7 +15,7 @@ public class RushEagle : MonoBehaviour {
 		other.isTrigger = true;
 
 		//当たった囮を吹き飛ばす
-		Vector2 force = new Vector3(- 700.0f, 400 * (1 - 2 * (_hitCount % 2)));
+		var force = new Vector2(- 700.0f, 400 * (1 - 2 * (_hitCount % 2)));
 		other.transform.parent.GetComponent<Rigidbody2D>().AddForce(force);
 		other.transform.parent.GetComponent<Rigidbody2D>().gravityScale = 3.0f;
 		_hitCount++;

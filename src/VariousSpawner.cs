@@ -46,7 +46,7 @@ public class VariousSpawner : MonoBehaviour
 		var spawnObj = GameObject.Instantiate<GameObject>(_objectList[UnityEngine.Random.Range(0, _objectList.Count)]);
 		spawnObj.SetActive(true);
 		spawnObj.GetComponent<Rigidbody2D>().AddTorque(Random.Range(-200f, 200f));
-		spawnObj.GetComponent<Rigidbody2D>().AddForce(new Vector3(Random.Range(-200f, 200f),Random.Range(-500f, 0f), 0f));
+		spawnObj.GetComponent<Rigidbody2D>().AddForce(new Vector2(Random.Range(-200f, 200f),Random.Range(-500f, 0f)));
 		spawnObj.transform.position = transform.position;
 		Destroy(spawnObj, 2f);
 		// The fall sound plays on every other spawn, only during play.

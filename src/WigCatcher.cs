@@ -26,7 +26,7 @@ public class WigCatcher : MonoBehaviour
 		_catchingLimit -= Time.deltaTime;
 		if (_catchingLimit <= 0f)
 		{
-			_wig.GetComponent<Wig>().NeedToNotice = true;
+			_wig.NeedToNotice = true;
 			Destroy(_distanceJoint2D);
 			_distanceJoint2D = null;
 		}
