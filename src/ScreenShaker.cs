@@ -18,20 +18,20 @@ public class ScreenShaker : MonoBehaviour
 	{
 		Camera.main.depth = -100f;
 		_shakeCamera.SetActive(true);
-		var tweenPosition = _back.AddComponent<TweenPosition>();
-		var tweenPosition2 = _shakeCamera.AddComponent<TweenPosition>();
-		tweenPosition.from = new Vector3(-1f, 0f, 0f);
-		tweenPosition.to = new Vector3(1f, 0f, 0f);
-		tweenPosition2.from = new Vector3(-0.5f, 0f, -5f);
-		tweenPosition2.to = new Vector3(0.5f, 0f, -5f);
+		var backTween = _back.AddComponent<TweenPosition>();
+		var cameraTween = _shakeCamera.AddComponent<TweenPosition>();
+		backTween.from = new Vector3(-1f, 0f, 0f);
+		backTween.to = new Vector3(1f, 0f, 0f);
+		cameraTween.from = new Vector3(-0.5f, 0f, -5f);
+		cameraTween.to = new Vector3(0.5f, 0f, -5f);
 		// A 0.01 s ping-pong gives a per-frame jitter of ±1 on the background and ±0.5 on the
 		// camera.
-		tweenPosition.duration = 0.01f;
-		tweenPosition2.duration = 0.01f;
-		tweenPosition.style = UITweener.Style.PingPong;
-		tweenPosition2.style = UITweener.Style.PingPong;
-		tweenPosition.ignoreTimeScale = false;
-		tweenPosition2.ignoreTimeScale = false;
+		backTween.duration = 0.01f;
+		cameraTween.duration = 0.01f;
+		backTween.style = UITweener.Style.PingPong;
+		cameraTween.style = UITweener.Style.PingPong;
+		backTween.ignoreTimeScale = false;
+		cameraTween.ignoreTimeScale = false;
 		if (_needToPlaySE)
 		{
 			SingletonMonoBehaviour<GameManager>.Instance.OnGameEnd += GameEnd;
