@@ -6,7 +6,7 @@ using static Stage;
 public class CreatureTests
 {
 	[Fact]
-	public void Job15_RandomEnableGivesItsPairTheOppositeAndSelecterPicksOneChild()
+	public void RandomEnableGivesItsPairTheOppositeAndSelecterPicksOneChild()
 	{
 		Open();
 		foreach (var percent in new[] { 0f, 100f })
@@ -28,7 +28,7 @@ public class CreatureTests
 	}
 
 	[Fact]
-	public void Job17_OnlyTheEagleThatBringsTheCountToZeroIsReal()
+	public void OnlyTheEagleThatBringsTheCountToZeroIsReal()
 	{
 		Open();
 		var prefab = Make("Eagle");
@@ -58,7 +58,7 @@ public class CreatureTests
 	}
 
 	[Fact]
-	public void Job18_RushEaglePushesDecoysUpThenDown()
+	public void RushEaglePushesDecoysUpThenDown()
 	{
 		Open();
 		var rush = Trigger("RushEagle").Add<RushEagle>();
@@ -75,7 +75,7 @@ public class CreatureTests
 	}
 
 	[Fact]
-	public void Job19_SpriteEnableChangerShowsOrHidesWhatEnters()
+	public void SpriteEnableChangerShowsOrHidesWhatEnters()
 	{
 		Open();
 		var sprite = Make("Sprite").Add<SpriteRenderer>();
@@ -87,7 +87,7 @@ public class CreatureTests
 	}
 
 	[Fact]
-	public void Job20_RandomMoveGoesToPointsAroundItsStartAndWaits()
+	public void RandomMoveGoesToPointsAroundItsStartAndWaits()
 	{
 		Open();
 		var ends = 0;
@@ -106,7 +106,7 @@ public class CreatureTests
 	}
 
 	[Fact]
-	public void Job21_FirstWigBecomesNoodlesAndComesBack()
+	public void FirstWigBecomesNoodlesAndComesBack()
 	{
 		Open();
 		var udon = Make("Udon").On();

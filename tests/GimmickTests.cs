@@ -7,7 +7,7 @@ using static Stage;
 public class GimmickTests
 {
 	[Fact]
-	public void Job5_DummyDescendsWalksInsideBoundsAndFreesWigOnce()
+	public void DummyDescendsWalksInsideBoundsAndFreesWigOnce()
 	{
 		Open();
 		var parent = Make("Stage");
@@ -42,7 +42,7 @@ public class GimmickTests
 	}
 
 	[Fact]
-	public void Job6_PowerBallShakesFiresOnceAndThrowsTheWigEvenAfterAnotherContact()
+	public void PowerBallShakesFiresOnceAndThrowsTheWigEvenAfterAnotherContact()
 	{
 		Open(2.3f);
 		var shaker = MakeShaker(true);
@@ -82,7 +82,7 @@ public class GimmickTests
 	}
 
 	[Fact]
-	public void Job7_CannonLaunchesGrowsHoldsAndReleasesTheWig()
+	public void CannonLaunchesGrowsHoldsAndReleasesTheWig()
 	{
 		Open();
 		var cannon = Make("Cannon");
@@ -106,7 +106,7 @@ public class GimmickTests
 	}
 
 	[Fact]
-	public void Job8_CupsShuffleThenLowerWhereTheyStandAndTurnOver()
+	public void CupsShuffleThenLowerWhereTheyStandAndTurnOver()
 	{
 		Open();
 		var shuffler = Trigger("Shuffler");
@@ -142,7 +142,7 @@ public class GimmickTests
 	}
 
 	[Fact]
-	public void Job9_BubblesDriftInsideBordersUntilOneBreaks()
+	public void BubblesDriftInsideBordersUntilOneBreaks()
 	{
 		Open();
 		var breaker = Make("Breaker");

@@ -19,7 +19,7 @@ public class HazardTests
 	}
 
 	[Fact]
-	public void Job10_IcesComeUntilTheCountEndsAndTheLastShattersOnThePlayer()
+	public void IcesComeUntilTheCountEndsAndTheLastShattersOnThePlayer()
 	{
 		Open();
 		RegisterIce();
@@ -54,7 +54,7 @@ public class HazardTests
 	}
 
 	[Fact]
-	public void Job11_OilFreezesThePlayerThenFlowsAndFreesItWithAFasterBelt()
+	public void OilFreezesThePlayerThenFlowsAndFreesItWithAFasterBelt()
 	{
 		Open();
 		var player = MakePlayer().On();
@@ -87,7 +87,7 @@ public class HazardTests
 	}
 
 	[Fact]
-	public void Job12_WigExplodesIntoScatteredFragmentsWithEffectAtTheirMean()
+	public void WigExplodesIntoScatteredFragmentsWithEffectAtTheirMean()
 	{
 		Open();
 		var wig = MakeWig(null, 3, 1f, 2f);
@@ -113,7 +113,7 @@ public class HazardTests
 	}
 
 	[Fact]
-	public void Job13_HairTonicOpensShakesDropsTheWigThenShowsTheBottleCollider()
+	public void HairTonicOpensShakesDropsTheWigThenShowsTheBottleCollider()
 	{
 		Open();
 		var tonic = Make("HairTonic", null, 0f, 3f);
@@ -140,7 +140,7 @@ public class HazardTests
 	}
 
 	[Fact]
-	public void Job14_ScreenShakerJittersBehindItsCameraUntilTheStageEndStopsIt()
+	public void ScreenShakerJittersBehindItsCameraUntilTheStageEndStopsIt()
 	{
 		Open(0.15f);
 		var back = Make("Back").On();
@@ -156,7 +156,7 @@ public class HazardTests
 	}
 
 	[Fact]
-	public void Job16_FlameFollowsAndBurnsLinksTowardTheHead()
+	public void FlameFollowsAndBurnsLinksTowardTheHead()
 	{
 		Open();
 		var wig = MakeWig(null, 4).On();

@@ -6,7 +6,7 @@ using static Stage;
 public class PlayTests
 {
 	[Fact]
-	public void Job1_DragMovesCatcherByPointerOffsetWithinBand()
+	public void DragMovesCatcherByPointerOffsetWithinBand()
 	{
 		var manager = Open();
 		var player = MakePlayer();
@@ -35,7 +35,7 @@ public class PlayTests
 	}
 
 	[Fact]
-	public void Job2_StageEndsOnceAsMissOnNoticedWigAtLineAndAsClearWhenTimeRunsOut()
+	public void StageEndsOnceAsMissOnNoticedWigAtLineAndAsClearWhenTimeRunsOut()
 	{
 		var manager = Open(1f);
 		var results = new List<bool>();
@@ -63,7 +63,7 @@ public class PlayTests
 	}
 
 	[Fact]
-	public void Job3_SoundsPlayOnceAfterDelayLoopAndStop()
+	public void SoundsPlayOnceAfterDelayLoopAndStop()
 	{
 		Open();
 		var se = SingletonMonoBehaviour<SEManager>.Instance;
@@ -87,7 +87,7 @@ public class PlayTests
 	}
 
 	[Fact]
-	public void Job4_LoopsStartWithTheirObjectsAndStopAtTheEnd()
+	public void LoopsStartWithTheirObjectsAndStopAtTheEnd()
 	{
 		var manager = Open();
 		Make("Shower").Add<Shower>().On();

@@ -7,7 +7,7 @@ using static Stage;
 public class TimerTests
 {
 	[Fact]
-	public void Job22_DelayEnableTurnsTargetsOnAfterTheDelayCountedInPlay()
+	public void DelayEnableTurnsTargetsOnAfterTheDelayCountedInPlay()
 	{
 		var manager = Open();
 		var collider = Make("Target").Add<Collider2D>();
@@ -24,7 +24,7 @@ public class TimerTests
 	}
 
 	[Fact]
-	public void Job23_ScissorsCutWigsUntilTheCountEndsThenBreak()
+	public void ScissorsCutWigsUntilTheCountEndsThenBreak()
 	{
 		Open();
 		var scissors = Trigger("Scissors");
@@ -54,7 +54,7 @@ public class TimerTests
 	}
 
 	[Fact]
-	public void Job24_WigFlowAreaStopsTheWigsThatEnteredWhenItsLifeEnds()
+	public void WigFlowAreaStopsTheWigsThatEnteredWhenItsLifeEnds()
 	{
 		Open();
 		var area = Trigger("Area").Add<WigFlowArea>("_lifeSpan", 1f).On();
@@ -76,7 +76,7 @@ public class TimerTests
 	}
 
 	[Fact]
-	public void Job25_VariousSpawnerLaunchesCopiesOfItsHiddenChildren()
+	public void VariousSpawnerLaunchesCopiesOfItsHiddenChildren()
 	{
 		var manager = Open();
 		var spawner = Make("Spawner", null, 0f, 3f);
@@ -105,7 +105,7 @@ public class TimerTests
 	}
 
 	[Fact]
-	public void Job26_ClockTurnsItsHandsThenFreesOneWig()
+	public void ClockTurnsItsHandsThenFreesOneWig()
 	{
 		Open();
 		var clock = Make("Clock");
@@ -125,7 +125,7 @@ public class TimerTests
 	}
 
 	[Fact]
-	public void Job27_DelayDestroyRemovesTheObjectAfterItsLife()
+	public void DelayDestroyRemovesTheObjectAfterItsLife()
 	{
 		Open();
 		var item = Make("Item").Add<DelayDestroy>("_lifeTimeMin", 0.5f, "_lifeTimeMax", 1f).On();
@@ -136,7 +136,7 @@ public class TimerTests
 	}
 
 	[Fact]
-	public void Job28_CrackerPopsTwoSecondsAfterStartTowardItsSide()
+	public void CrackerPopsTwoSecondsAfterStartTowardItsSide()
 	{
 		Open();
 		var pieces = new[] { true, false }.Select(isRight =>
@@ -158,7 +158,7 @@ public class TimerTests
 	}
 
 	[Fact]
-	public void Job29_WigCatcherPinsOnlyTheTailAndReReleasesAfterItsTime()
+	public void WigCatcherPinsOnlyTheTailAndReReleasesAfterItsTime()
 	{
 		Open();
 		var catchers = new[] { true, false }.Select(reRelease => Make("Catcher", null, 5f, 5f).Add<WigCatcher>("_isReRelase", reRelease, "_cathcingTime", 1f)).ToArray();
